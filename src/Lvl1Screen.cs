@@ -567,6 +567,8 @@ namespace MutantCrazyBugs{
 				mAbejasMutABorrar.Clear ();
 				mFlor.Clear ();
 				mFlorABorrar.Clear ();
+				mCorazon.Clear ();
+				mCorazonABorrar.Clear ();
 				for (int k=0;k<3;k++)
 				{
 					AddCorazon(k);
