@@ -46,6 +46,8 @@ public class Juego : IDisposable
         {
             trabajo.Add(() =>
             {
+                // No catch-up burst of frames for the time spent between tests.
+                Game?.ResetElapsedTime();
                 try { a(); } catch (Exception e) { fallo = ExceptionDispatchInfo.Capture(e); }
                 hecho.Set();
             });

@@ -34,6 +34,8 @@ public class Lvl2Tests
             Assert.Equal(0, l.Score2);
             Assert.True(l.minuto < 1);
 
+            // Only this louse may lie under the tap.
+            l.Clear();
             l.AddPiojo();
             Piojo p = l.GetPiojos().Last();
             // GetPosition places the louse at a random point and returns it.
