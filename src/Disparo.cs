@@ -52,6 +52,7 @@ namespace MutantCrazyBugs
                         particleTime -= .01f;
                         mScreen.AddParticles(mPosition, mSpeed);
                     }
+                    return;
                 }
             }
             foreach (Abeja d in mScreen.GetAbejas())
@@ -65,6 +66,7 @@ namespace MutantCrazyBugs
                     mScreen.ConvertAbejaMut(d.GetPosition());
                     mScreen.RemoveAbeja(d);
                     mScreen.Score = mScreen.Score - 200;
+                    return;
                 }
             }
 
@@ -83,6 +85,7 @@ namespace MutantCrazyBugs
                         particleTime -= .01f;
                         mScreen.AddParticles(mPosition, mSpeed);
                     }
+                    return;
                 }
             }
             // Movement runs after the hit checks, so hits are tested at the previous frame's

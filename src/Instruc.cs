@@ -24,6 +24,7 @@ namespace MutantCrazyBugs{
 		public	override	void	LoadContent	()
 		{
 			base.LoadContent();
+			spriteBatch.Dispose	();
 			spriteBatch	=	new	SpriteBatch	(mGame.GraphicsDevice);
 			mVidasFont	=	mGame.Content.Load<SpriteFont>("Vidas");
 			mInstr1	=	mGame.Content.Load<Texture2D>("Instructions1");

@@ -216,12 +216,12 @@ namespace MutantCrazyBugs{
 				mCorazon.Remove (o);
 			}
 			
-			// Losing the last heart ends the game here, and Muerto is set to 0, which also stops
-			// escaped bees from scoring.
+			// Losing the last heart ends the game here, and Muerto is set to -5, so Dead builds the
+			// dead farmer only once; it also stops escaped bees from scoring.
 			if	(mCorazon.Count == 0)
 			{
 				Dead	();
-				Muerto	=	0;
+				Muerto	=	-5;
 			}
 
 			mCorazonABorrar.Clear ();

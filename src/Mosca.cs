@@ -33,13 +33,12 @@ namespace MutantCrazyBugs
 
         public override void Update(GameTime gameTime)
         {
-            // Bounce happens within 20 pixels of an edge; a fly still inside that band on the next
-            // frame flips back again and can jitter.
-            if (mPosition.Y > Const.SCREEN_HEIGHT - 20 || mPosition.Y < 20)
+            // Bounce happens within 20 pixels of an edge, and only while the fly still heads out.
+            if ((mPosition.Y > Const.SCREEN_HEIGHT - 20 && mSpeed.Y > 0) || (mPosition.Y < 20 && mSpeed.Y < 0))
             {
                 mSpeed.Y = -mSpeed.Y;
             }
-            if (mPosition.X > Const.SCREEN_WIDTH - 20 || mPosition.X < 20)
+            if ((mPosition.X > Const.SCREEN_WIDTH - 20 && mSpeed.X > 0) || (mPosition.X < 20 && mSpeed.X < 0))
             {
                 mSpeed.X = -mSpeed.X;
             }

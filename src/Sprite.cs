@@ -23,9 +23,7 @@ namespace MutantCrazyBugs
         {
             mScreen = screen;
             mGame = game;
-            // Seeded from the clock's millisecond, so sprites built in the same millisecond get
-            // identical random sequences.
-            mRandom = new Random(DateTime.Now.Millisecond);
+            mRandom = new Random();
         }
 
         public abstract void Initialize();

@@ -105,7 +105,10 @@ public class Lvl1Tests
             l.AddAbejaBad();
             l.GetAbejasBad().Last().SetPosition(granjero);
             juego.Frames(1);
-            Assert.NotNull(l.GetDeadFarmer());
+            DeadFarmer muerto = l.GetDeadFarmer();
+            Assert.NotNull(muerto);
+            juego.Frames(2);
+            Assert.Same(muerto, l.GetDeadFarmer());
             Assert.Equal(1, juego.Game.lvl);
             Assert.Equal(0, juego.Game.scoreTotal);
 
