@@ -158,8 +158,7 @@ namespace MutantCrazyBugs{
 			Mosca	mosca	=	new	Mosca	(this,mGame);
 			mosca.Initialize	();
 			mosca.LoadContent	();
-			// GetPosition places the fly at a random point.
-			mosca.GetPosition	();
+			mosca.NewRandomPosition	();
 			mMoscas.Add	(mosca);
 		}
 		
@@ -173,7 +172,7 @@ namespace MutantCrazyBugs{
 			Piojo	piojo	=	new	Piojo	(this,mGame);
 			piojo.Initialize	();
 			piojo.LoadContent	();
-			piojo.GetPosition	();
+			piojo.NewRandomPosition	();
 			mPiojos.Add	(piojo);
 		}
 		

@@ -42,10 +42,9 @@ namespace MutantCrazyBugs
                 (int)(mPosition.Y - mOrigin.Y), mTexture.Width, mTexture.Height);
         }
 
-        public Vector2 GetPosition()
+        public Vector2 NewRandomPosition()
         {
-            // Besides returning the position, this moves the sprite to a new random point in
-            // 30..450 by 30..770.
+            // Moves the sprite to a new random point in 30..450 by 30..770 and returns it.
             mPosition = new Vector2(mScreen.GetRandom3(30, 450), mScreen.GetRandom3(30, 770));
             return mPosition;
         }

@@ -38,15 +38,14 @@ public class Lvl2Tests
             l.Clear();
             l.AddPiojo();
             Piojo p = l.GetPiojos().Last();
-            // GetPosition places the louse at a random point and returns it.
-            Vector2 donde = p.GetPosition();
+            Vector2 donde = p.NewRandomPosition();
             juego.Tap(donde.X, donde.Y);
             Assert.Equal(200, l.Score2);
             Assert.DoesNotContain(p, l.GetPiojos());
 
             l.AddMosca();
             Mosca m = l.GetMoscas().Last();
-            donde = m.GetPosition();
+            donde = m.NewRandomPosition();
             juego.Tap(donde.X, donde.Y);
             Assert.DoesNotContain(m, l.GetMoscas());
             Assert.True(l.minuto > 5);
@@ -64,7 +63,7 @@ public class Lvl2Tests
             l.minuto = l.tiempo;
             l.Score2 = 10200;
             l.AddPiojo();
-            Vector2 donde = l.GetPiojos().Last().GetPosition();
+            Vector2 donde = l.GetPiojos().Last().NewRandomPosition();
             juego.Frames(1);
             Assert.Equal(l.tiempo, l.minuto);
 
