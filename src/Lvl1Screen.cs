@@ -56,7 +56,7 @@ namespace MutantCrazyBugs{
 		SpriteFont mVidasFont;
 		SpriteFont mGameOverFont;
 		public short Muerto;
-		double ballTime;
+		double spawnTime;
 		
 		Texture2D mFondo4;
 		public Vector2 mDeadpos;
@@ -251,8 +251,8 @@ namespace MutantCrazyBugs{
 			
 			// Spawn rolls run when more than 0.04 s has built up but only 0.02 s is taken off, so
 			// after the first roll one usually happens each frame.
-			ballTime	+=	(float)gameTime.ElapsedGameTime.TotalSeconds;
-			if (ballTime > 0.04f)
+			spawnTime	+=	(float)gameTime.ElapsedGameTime.TotalSeconds;
+			if (spawnTime > 0.04f)
 			{
 				// Each roll raises its chance by 0.0005 per level: at level 3, floor(3)/2 = 1.5
 				// adds 0.0015, so a good bee spawns with chance 0.0045.
@@ -269,7 +269,7 @@ namespace MutantCrazyBugs{
 					AddAbejaBad ();
 				}
 				
-				ballTime	-=	0.02f;
+				spawnTime	-=	0.02f;
 			}
 			base.Update	(gameTime);
 		}
@@ -392,12 +392,12 @@ namespace MutantCrazyBugs{
 		public	void	AddAbejaBad	()
 		{
 			// Unlike the other Add methods, position is set before Initialize.
-			AbejaBad	abejablue = new	AbejaBad	(this,mGame);
-			abejablue.SetPositionUp	();
-			abejablue.Initialize	();
-			abejablue.LoadContent	();
+			AbejaBad	abejaBad = new	AbejaBad	(this,mGame);
+			abejaBad.SetPositionUp	();
+			abejaBad.Initialize	();
+			abejaBad.LoadContent	();
 			
-			mAbejasBad.Add	(abejablue);
+			mAbejasBad.Add	(abejaBad);
 		}
 		
 		public	void	RemoveAbejaBad	(AbejaBad	b)
@@ -514,29 +514,29 @@ namespace MutantCrazyBugs{
 		}	
 		
 		
-		public	void	AddParticles (Vector2	ballPosition,Vector2	ballSpeed)
+		public	void	AddParticles (Vector2	position,Vector2	speed)
 		{
 			// Next's upper bound is exclusive, so 25 to 39 particles are made per burst.
 			int numberOfParticles = mRandom2.Next(25,40);
 			for (int i=0;i<numberOfParticles;i++)
 			{
-				AddOneParticle (ballPosition,ballSpeed);
+				AddOneParticle (position,speed);
 			}
 		}
 		
-		private	void	AddOneParticle (Vector2	ballPosition,Vector2	ballSpeed)
+		private	void	AddOneParticle (Vector2	position,Vector2	speed)
 		{
 			Particle	particle = new Particle	(this,mGame);
 			particle.Initialize	();
 			particle.LoadContent	();
-			particle.SetPosition (ballPosition);
-			Vector2	ejeX;
+			particle.SetPosition (position);
+			Vector2	particleSpeed;
 			// GetRandom is in [0.5, 1.5), so each component is in [-0.5, 0.5) before scaling,
 			// giving speeds up to 25 per axis.
-			ejeX.X	= (float)GetRandom ()-1;
-			ejeX.Y	=	(float)GetRandom () - 1;
-			ejeX *=	50;
-			particle.SetSpeed (ejeX);
+			particleSpeed.X	= (float)GetRandom ()-1;
+			particleSpeed.Y	=	(float)GetRandom () - 1;
+			particleSpeed *=	50;
+			particle.SetSpeed (particleSpeed);
 			particles.Add (particle);
 		}
 		

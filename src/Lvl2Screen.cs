@@ -25,7 +25,7 @@ namespace MutantCrazyBugs{
 		List<Piojo> mPiojosABorrar;
 		
 		Random mRandom3;
-		double ballTime;
+		double spawnTime;
 		
 		SpriteFont mVidasFont;
 		SpriteFont mGameOverFont;
@@ -105,8 +105,8 @@ namespace MutantCrazyBugs{
 			if	(minuto < tiempo)
 			{
 				minuto	+=	(float)gameTime.ElapsedGameTime.TotalSeconds;
-				ballTime	+=	(float)gameTime.ElapsedGameTime.TotalSeconds;
-				if (ballTime > 0.04f)
+				spawnTime	+=	(float)gameTime.ElapsedGameTime.TotalSeconds;
+				if (spawnTime > 0.04f)
 				{
 					if	(mRandom3.NextDouble () < 0.005)
 					{
@@ -116,7 +116,7 @@ namespace MutantCrazyBugs{
 					{
 						AddPiojo	();
 					}
-					ballTime	-=	0.02f;
+					spawnTime	-=	0.02f;
 				}
 			}
 			base.Update	(gameTime);
