@@ -251,7 +251,7 @@ namespace MutantCrazyBugs{
 			
 			// Spawn rolls run when more than 0.04 s has built up but only 0.02 s is taken off, so
 			// after the first roll one usually happens each frame.
-			spawnTime	+=	(float)gameTime.ElapsedGameTime.TotalSeconds;
+			spawnTime	+=	gameTime.ElapsedGameTime.TotalSeconds;
 			if (spawnTime > 0.04f)
 			{
 				// Each roll raises its chance by 0.0005 per level: at level 3, floor(3)/2 = 1.5

@@ -105,7 +105,7 @@ namespace MutantCrazyBugs{
 			if	(minuto < tiempo)
 			{
 				minuto	+=	(float)gameTime.ElapsedGameTime.TotalSeconds;
-				spawnTime	+=	(float)gameTime.ElapsedGameTime.TotalSeconds;
+				spawnTime	+=	gameTime.ElapsedGameTime.TotalSeconds;
 				if (spawnTime > 0.04f)
 				{
 					if	(mRandom3.NextDouble () < 0.005)

@@ -18,7 +18,7 @@ namespace MutantCrazyBugs
         public override void Initialize()
         {
             // Scale is 0.5 times the integer GetRandom3 returns between 1 and 3.
-            scale = (float)mScreen.GetRandom3(1, 3) * 0.5f;
+            scale = mScreen.GetRandom3(1, 3) * 0.5f;
             mSpeed = NewRandomSpeed();
             // The same level bonus is added to both axes, for example lvl 4 adds 40, which also
             // tilts the heading.
