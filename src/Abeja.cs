@@ -12,7 +12,7 @@ namespace MutantCrazyBugs{
 		public	override	void	Initialize	()
 		{
 			// Falling speed is GetRandom()*100 plus 10 per level; at level 1 it is between 60 and
-			// 160 plus 10.
+			// 160.
 			mSpeed	=	new	Vector2	(0,(float)(mScreen.GetRandom()*100+20*(Math.Floor	((double)mGame.lvl)/2)));
 		}
 		

@@ -5,12 +5,12 @@ using Microsoft.Xna.Framework.Graphics;
 
 namespace MutantCrazyBugs
 {
+    /// <summary>
+    /// Upward-moving shot that resolves its own hits against every kind of bee.
+    /// </summary>
     public class Disparo : Sprite
     {
         float particleTime = 0;
-        /// <summary>
-        /// Upward-moving shot that resolves its own hits against every kind of bee.
-        /// </summary>
         public Disparo(Lvl1Screen screen, MCBGame game)
             : base(screen, game)
         {

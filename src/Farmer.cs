@@ -23,7 +23,7 @@ namespace MutantCrazyBugs
         }
         public override void Initialize()
         {
-            // lvl 1 gives 75, lvl 2 gives 225, and lvl 3 also gives 225 because of the floor.
+            // lvl 1 gives 150, lvl 2 gives 225 and lvl 3 gives 300: 75 more each level.
             SPEED = new Vector2((float)(150 * (Math.Floor((double)mGame.lvl) / 2 + 0.5)), 0f);
             mPosition = new Vector2(Const.SCREEN_WIDTH / 2, Const.Y_FARMER);
             // mOrigin is still zero here, so the first clamp bounds cover the whole screen.
@@ -137,8 +137,7 @@ namespace MutantCrazyBugs
                         //Aumento en Nivel!
                         if(mScreen.Score >= 10000)
                         {
-                            // Score is added to the total before Clear, which presumably resets
-                            // it.
+                            // Score is added to the total before Clear resets it.
                             mGame.scoreTotal += mScreen.Score;
 
                             mGame.lvl = mGame.lvl + 1;

@@ -17,7 +17,7 @@ namespace MutantCrazyBugs
 
         public override void Initialize()
         {
-            // Scale is 0.5 times the integer GetRandom3 returns between 1 and 3.
+            // Scale is 0.5 or 1: GetRandom3(1, 3) gives 1 or 2, as its upper bound is exclusive.
             scale = mScreen.GetRandom3(1, 3) * 0.5f;
             mSpeed = NewRandomSpeed();
             // The same level bonus is added to both axes, for example lvl 4 adds 40, which also
