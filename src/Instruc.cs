@@ -24,8 +24,6 @@ namespace MutantCrazyBugs{
 		public	override	void	LoadContent	()
 		{
 			base.LoadContent();
-			spriteBatch.Dispose	();
-			spriteBatch	=	new	SpriteBatch	(mGame.GraphicsDevice);
 			mVidasFont	=	mGame.Content.Load<SpriteFont>("Vidas");
 			mInstr1	=	mGame.Content.Load<Texture2D>("Instructions1");
 			mInstr2	=	mGame.Content.Load<Texture2D>("Instructions2");
